@@ -15,7 +15,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using System.Diagnostics;
 using Aspose.Email.Mapi;
-using Aspose.Email.Mime;
+using LumiSoft.Net.Mime;
 using Aspose.Email.Storage.Pst;
 using BrightIdeasSoftware;
 using System.Data.SQLite;

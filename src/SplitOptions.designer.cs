@@ -245,6 +245,7 @@ namespace dradaTor
             this.pMode.TabIndex = 36;
             this.pMode.Text = "Split NSF File Size Limit";
             this.pMode.UseVisualStyleBackColor = true;
+            this.pMode.CheckedChanged += new System.EventHandler(this.pMode_CheckedChanged);
             // 
             // textFileSize
             // 

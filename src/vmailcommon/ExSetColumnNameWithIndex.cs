@@ -1,0 +1,7 @@
+namespace vmailcommon
+{
+    /// <summary>Nothing reads a member of it.</summary>
+    public class ExSetColumnNameWithIndex
+    {
+    }
+}
