@@ -22,6 +22,7 @@ namespace tests
         public string Subject = "memo";
         public string From = "Ann Lee <ann@example.com>";
         public string[] SendTo = { "bob@example.com" };
+        public string[] CopyTo = { };
         public DateTime? Posted = new DateTime(2023, 5, 1, 10, 0, 0);
         public DateTime? Delivered;
         public int BodySize;
@@ -71,6 +72,7 @@ namespace tests
                 Item(sb, "Subject", m.Subject, null);
                 Item(sb, "From", m.From, null);
                 foreach (string to in m.SendTo) Item(sb, "SendTo", to, null);
+                foreach (string cc in m.CopyTo) Item(sb, "CopyTo", cc, null);
                 if (m.Posted.HasValue) Item(sb, "PostedDate", m.Posted.Value.ToString("s"), "datetime");
                 if (m.Delivered.HasValue) Item(sb, "DeliveredDate", m.Delivered.Value.ToString("s"), "datetime");
                 Item(sb, "Body", new string('x', m.BodySize), null);

@@ -40,6 +40,8 @@ namespace tests
                 Assert.True(h.Control<Panel>("panel_size").Enabled);
                 Assert.False(h.Control<Panel>("panel_daterange").Enabled);
                 Assert.Equal("1-GB", h.Control<ComboBox>("textFileSize").Text);
+                h.Control<CheckBox>("pMode").Checked = false;
+                Assert.False(h.Control<ComboBox>("textFileSize").Enabled);
             }
         }
 
