@@ -33,7 +33,7 @@ namespace BrightIdeasSoftware
 
     public class ObjectListView : ListView, ISupportInitialize
     {
-        public enum ColumnSelectBehaviour { None, InlineMenu, Submenu, ModelDialog }
+        public enum ColumnSelectBehaviour { Submenu }
 
         readonly List<object> objects = new List<object>();
 
