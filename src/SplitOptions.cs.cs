@@ -2190,12 +2190,7 @@ namespace dradaTor
                                                                         var message = notesMailItems.CreateMapiMessage(tempEntry);
                                                                         if (CheckDateRange(message.ClientSubmitTime) || CheckDateRange(message.DeliveryTime))
                                                                         {
-                                                                            // loaded_message_count is overwritten with the
-                                                                            // current index for every match. In this mode the
-                                                                            // "Folders Item" column ends up showing the position
-                                                                            // of the last matching entry, not the folder total.
-                                                                            tempLog.loaded_message_count = i;
-                                                                            tempLog.saved_message_count = i;
+                                                                            tempLog.saved_message_count++;
                                                                             var _new_doc = _current_nsf_db.CreateDocument();
                                                                             tempEntry.Document.CopyAllItems(_new_doc, true);
                                                                             _new_doc.Save(true, true, false);
@@ -2375,8 +2370,7 @@ namespace dradaTor
                                                                         _current_nsf_db = get_current_folder(current_folder_path, _year_curr, out _save_items);
                                                                         if (_save_items == true)
                                                                         {
-                                                                            tempLog.loaded_message_count = i;
-                                                                            tempLog.saved_message_count = i;
+                                                                            tempLog.saved_message_count++;
                                                                             if (_current_nsf_db != null)
                                                                             {
                                                                                 try
@@ -2568,8 +2562,7 @@ namespace dradaTor
                                                                         // A display name or a partial match does not count.
                                                                         if (check_emailid_found(_email_list))
                                                                         {
-                                                                            tempLog.loaded_message_count = i;
-                                                                            tempLog.saved_message_count = i;
+                                                                            tempLog.saved_message_count++;
                                                                             try
                                                                             {
                                                                                 var _new_doc = _current_nsf_db.CreateDocument();
@@ -2645,7 +2638,7 @@ namespace dradaTor
                         loadingCircle1.Visible = false;
                         loadingCircle1.Active = false;
                         groupBoxSplitOption.Enabled = true;
-                        System.Diagnostics.Process.Start(destinationPath);
+                        try { System.Diagnostics.Process.Start(destinationPath); } catch { }
                         toolStripStatusL1.Text = "File Conversion process has been completed";
                     }));
                 }
@@ -2657,7 +2650,7 @@ namespace dradaTor
                     loadingCircle1.Visible = false;
                     loadingCircle1.Active = false;
                     groupBoxSplitOption.Enabled = true;
-                    System.Diagnostics.Process.Start(destinationPath);
+                    try { System.Diagnostics.Process.Start(destinationPath); } catch { }
                     toolStripStatusL1.Text = "File Conversion process has been completed";
                 }
             }          

@@ -38,6 +38,7 @@ namespace tests
         public readonly string Destination;
         public readonly List<string> Messages = new List<string>();
         public const string TrialNotice = "This is trail version of software, trail version export the only 30 emails from each folders";
+        public const string Completed = "File Conversion process has been completed";
         readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
         public dradaTor.dradaTor Window;
         public dradaTor.SplitOptions Dialog;
@@ -124,20 +125,18 @@ namespace tests
             Control<TextBox>("textBox1").Text = Destination;
         }
 
-        /// <summary>Clicks Start and, when a run begins, waits for its end by the buttons' state.</summary>
+        /// <summary>
+        /// Clicks Start and, when a run begins, waits for its end: the completion message, or the
+        /// dialog closing itself after a cancel.
+        /// </summary>
         public void Start()
         {
-            Button exit = Control<Button>("buttonCanel");
-            bool began = false, ended = false;
-            EventHandler watch = (s, e) => { began |= exit.Text == "Cancel"; ended |= began && exit.Text == "Exit"; };
-            exit.TextChanged += watch;
             Control<Button>("SaveMailboxBtn").PerformClick();
             // The trial notice comes before every run; any other message means no run began.
             if (Messages.LastOrDefault() == TrialNotice)
             {
-                Pump(() => ended && Control<Button>("SaveMailboxBtn").Enabled);
+                Pump(() => Messages.Last() == Completed || !Dialog.Visible);
             }
-            exit.TextChanged -= watch;
         }
 
         public static void Pump(Func<bool> until)

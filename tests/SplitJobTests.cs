@@ -58,6 +58,13 @@ namespace tests
             }
         }
 
+        /// <summary>The progress log's rows: folder, its number of documents, the number saved.</summary>
+        static string[] LogRows(Harness h)
+        {
+            return h.Control<ListView>("fastObjectListView1").Items.Cast<ListViewItem>()
+                .Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text))).ToArray();
+        }
+
         [Fact]
         public void SizeSplitCopiesTheCheckedFoldersAndLogsEachFolder()
         {
@@ -76,9 +83,9 @@ namespace tests
                 Assert.Equal(new[] { "a", "b" }, folders["($Inbox)"]);
                 Assert.Equal(new[] { "c" }, folders["Projects\\Alpha"]);
                 Assert.DoesNotContain("d", h.Subjects("ann (1).nsf"));
-                ListView log = h.Control<ListView>("fastObjectListView1");
-                Assert.Equal(new[] { "($Inbox) 2 2", "Projects\\Alpha 1 1" },
-                    log.Items.Cast<ListViewItem>().Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text))));
+                Assert.Equal(new[] { "($Inbox) 2 2", "Projects\\Alpha 1 1" }, LogRows(h));
+                Assert.Equal(Harness.Completed, h.Messages.Last());
+                Assert.Equal(Harness.Completed, h.Control<Label>("toolStripStatusL1").Text);
             }
         }
 
@@ -132,6 +139,7 @@ namespace tests
                 string written = h.Written().Single();
                 Assert.StartsWith("ann(", written);
                 Assert.Equal(new[] { "delivered", "posted" }, h.Subjects(written));
+                Assert.Equal(new[] { "($Inbox) 4 2" }, LogRows(h));
             }
         }
 
@@ -214,7 +222,7 @@ namespace tests
         }
 
         [Fact]
-        public void CancelStopsARunBetweenMessagesAndExitClosesTheDialog()
+        public void CancelClosesTheDialogAfterTheCurrentMessageAndExitClosesAnIdleOne()
         {
             using (Harness h = new Harness())
             {
@@ -225,9 +233,14 @@ namespace tests
                 h.SetDestination();
                 h.Start();
 
+                Assert.True(h.Dialog.IsDisposed);
+                Assert.DoesNotContain(Harness.Completed, h.Messages);
                 Assert.Equal(3, h.Subjects("ann (1).nsf").Length);
-                exit.PerformClick();
-                Assert.True(h.Dialog.IsDisposed || !h.Dialog.Visible);
+
+                h.Dialog = h.Window.CreateSplitOptions();
+                h.Dialog.Show();
+                h.Control<Button>("buttonCanel").PerformClick();
+                Assert.True(h.Dialog.IsDisposed);
             }
         }
 
