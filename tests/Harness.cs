@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Security;
 using System.Text;
 using System.Threading;
@@ -47,16 +48,34 @@ namespace tests
         {
             Destination = Path.Combine(Folder, "out");
             Directory.CreateDirectory(Destination);
-            // Under Mono a message box is a form of its own: note its text and close it.
+            // Under Mono a message box is a form of its own: note its text and close it. The
+            // completion box is opened on the worker's thread, which adds it to OpenForms under
+            // the list's lock.
             closer.Tick += (s, e) =>
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                Form[] boxes;
+                lock (Application.OpenForms)
+                {
+                    boxes = Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray();
+                }
+                foreach (Form box in boxes)
                 {
                     Messages.Add((string)Field(box, "msgbox_text"));
                     box.Close();
                 }
             };
             closer.Start();
+            Application.ThreadException += IgnorePaintError;
+        }
+
+        /// <summary>
+        /// Mono's GDI+ can fail when the worker's message box and the dialog paint at once. Left
+        /// unhandled, Mono answers with Application.Exit, closing the forms of every thread, and
+        /// the test run hangs. A paint error is let pass; any other error reaches the test.
+        /// </summary>
+        static void IgnorePaintError(object sender, ThreadExceptionEventArgs e)
+        {
+            if (!e.Exception.StackTrace.Contains("WmPaint")) ExceptionDispatchInfo.Capture(e.Exception).Throw();
         }
 
         public string WriteMailbox(string name, params Memo[] memos)
@@ -176,6 +195,7 @@ namespace tests
         public void Dispose()
         {
             closer.Dispose();
+            Application.ThreadException -= IgnorePaintError;
             if (Dialog != null && !Dialog.IsDisposed) Dialog.Dispose();
             if (Window != null) Window.Dispose();
             Application.DoEvents();
