@@ -134,8 +134,9 @@ namespace dradaTor
             
         }
         /// <summary>
-        /// Set by the Cancel button on the UI thread and polled by the worker between folders and
-        /// messages. It is cleared when the form loads.
+        /// Set by the Cancel button on the UI thread, or by CreateNSFFile when a database cannot be
+        /// created, and polled by the worker between folders and messages. It is cleared when the
+        /// form loads.
         /// </summary>
         bool cancel_process = false;
         List<ExMailBoxDetailsClass> savingMailBox;
@@ -169,7 +170,8 @@ namespace dradaTor
         /// Creates a new local database from the first mail template that opens, titles it
         /// storename, and stores it in _current_nsf_db. Callers read that field rather than the
         /// return value, and getNSFPath must have set storename and the path just before. On
-        /// failure the method returns null and _current_nsf_db is left null.
+        /// failure the error is shown, the run is ended as a cancel, and the method returns null
+        /// with _current_nsf_db left null.
         /// </summary>
         private Domino.NotesDatabase CreateNSFFile(string Path, string PSTStoreName)
         {
@@ -360,7 +362,7 @@ namespace dradaTor
                 }
             }
             // When no template opens, this message is shown and database stays null. The call
-            // below then throws, and the method returns null.
+            // below then throws, and the catch ends the run.
             if (e == true)
             {
                 MessageBox.Show("Lotus Notes is not properly configured or installed !!", pd.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -375,8 +377,15 @@ namespace dradaTor
                 _current_nsf_db.GrantAccess("Default", Domino.ACLLEVEL.ACLLEVEL_READER);
                 return _current_nsf_db;
             }
-            catch
+            catch (Exception ex)
             {
+                // A database that cannot be created ends the run as a cancel does, so no
+                // completion is reported. A missing template was already reported above.
+                if (e == false)
+                {
+                    MessageBox.Show(ex.Message, pd.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                }
+                cancel_process = true;
                 return null;
             }
         }

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -245,7 +246,7 @@ namespace tests
         }
 
         [Fact]
-        public void MissingMailTemplateIsReportedAndNothingWritten()
+        public void AFailedTargetDatabaseIsReportedAndEndsTheRun()
         {
             using (Harness h = new Harness())
             {
@@ -261,7 +262,20 @@ namespace tests
                     Environment.SetEnvironmentVariable("NOTES_DATA_DIR", null);
                 }
                 Assert.Contains("Lotus Notes is not properly configured or installed !!", h.Messages);
+                Assert.DoesNotContain(Harness.Completed, h.Messages);
                 Assert.Empty(h.Written());
+            }
+            using (Harness h = new Harness())
+            {
+                // The destination folder is gone by the time the run starts.
+                h.Open(h.WriteMailbox("ann", new Memo()));
+                h.SetDestination();
+                Directory.Delete(h.Destination);
+                h.Start();
+
+                Assert.Contains(h.Messages, m => m.Contains("ann (1).nsf"));
+                Assert.DoesNotContain(Harness.Completed, h.Messages);
+                Assert.True(h.Dialog.IsDisposed);
             }
         }
     }
