@@ -1817,7 +1817,8 @@ namespace dradaTor
                                                                 // Entries are fetched by position with
                                                                 // GetNthEntry(i). Any pass whose fetch, copy or
                                                                 // conversion throws is dropped by the empty catch,
-                                                                // and the loop moves on.
+                                                                // and the loop moves on. The log counts a document
+                                                                // as saved once it is filed.
                                                                 for (int i = 0; i <= counter; i++)
                                                                 {
                                                                     pst_attachment_count++;
@@ -1852,10 +1853,6 @@ namespace dradaTor
                                                                             pst_attachment_count = 0;
                                                                         }
                                                                     }
-                                                                    // The count is written before the cancel and trial
-                                                                    // checks. After a trial stop the log therefore shows
-                                                                    // 31, the value of i at the break.
-                                                                    tempLog.saved_message_count = i;
                                                                     if (cancel_process == true)
                                                                     {
                                                                         break;
@@ -1885,6 +1882,7 @@ namespace dradaTor
                                                                         // PutInFolder's second argument asks Notes to create
                                                                         // the folder if it does not exist yet.
                                                                         _new_doc.PutInFolder(current_folder_path, true);
+                                                                        tempLog.saved_message_count++;
                                                                         var message = notesMailItems.CreateMapiMessage(tempEntry);
                                                                         if (SaveMailboxBtn.InvokeRequired)
                                                                         {
@@ -2022,7 +2020,6 @@ namespace dradaTor
                                                                 // roll-over.
                                                                 for (int i = 0; i <= counter; i++)
                                                                 {
-                                                                    tempLog.saved_message_count = i;
                                                                     if (cancel_process == true)
                                                                     {
                                                                         break;
@@ -2041,6 +2038,7 @@ namespace dradaTor
                                                                         tempEntry.Document.CopyAllItems(_new_doc, true);
                                                                         _new_doc.Save(true, true, false);
                                                                         _new_doc.PutInFolder(current_folder_path, true);
+                                                                        tempLog.saved_message_count++;
                                                                         var message = notesMailItems.CreateMapiMessage(tempEntry);
                                                                         if (SaveMailboxBtn.InvokeRequired)
                                                                         {
@@ -2199,11 +2197,11 @@ namespace dradaTor
                                                                         var message = notesMailItems.CreateMapiMessage(tempEntry);
                                                                         if (CheckDateRange(message.ClientSubmitTime) || CheckDateRange(message.DeliveryTime))
                                                                         {
-                                                                            tempLog.saved_message_count++;
                                                                             var _new_doc = _current_nsf_db.CreateDocument();
                                                                             tempEntry.Document.CopyAllItems(_new_doc, true);
                                                                             _new_doc.Save(true, true, false);
                                                                             _new_doc.PutInFolder(current_folder_path, true);
+                                                                            tempLog.saved_message_count++;
                                                                             if (SaveMailboxBtn.InvokeRequired)
                                                                             {
                                                                                 SaveMailboxBtn.Invoke((MethodInvoker)(() =>
@@ -2379,7 +2377,6 @@ namespace dradaTor
                                                                         _current_nsf_db = get_current_folder(current_folder_path, _year_curr, out _save_items);
                                                                         if (_save_items == true)
                                                                         {
-                                                                            tempLog.saved_message_count++;
                                                                             if (_current_nsf_db != null)
                                                                             {
                                                                                 try
@@ -2388,6 +2385,7 @@ namespace dradaTor
                                                                                     tempEntry.Document.CopyAllItems(_new_doc, true);
                                                                                     _new_doc.Save(true, true, false);
                                                                                     _new_doc.PutInFolder(current_folder_path, true);
+                                                                                    tempLog.saved_message_count++;
                                                                                 }
                                                                                 catch { }
                                                                             }
@@ -2571,13 +2569,13 @@ namespace dradaTor
                                                                         // A display name or a partial match does not count.
                                                                         if (check_emailid_found(_email_list))
                                                                         {
-                                                                            tempLog.saved_message_count++;
                                                                             try
                                                                             {
                                                                                 var _new_doc = _current_nsf_db.CreateDocument();
                                                                                 tempEntry.Document.CopyAllItems(_new_doc, true);
                                                                                 _new_doc.Save(true, true, false);
                                                                                 _new_doc.PutInFolder(current_folder_path, true);
+                                                                                tempLog.saved_message_count++;
                                                                             }
                                                                             catch { }
                                                                             if (SaveMailboxBtn.InvokeRequired)
@@ -2729,8 +2727,9 @@ namespace dradaTor
                     foreach (Aspose.Email.Mapi.MapiAttachment mpa in message.Attachments)
                     {
                         // Each attachment file is named from the current time to the second, a
-                        // 14-digit yyyyMMddHHmmss string.
-                        var _time_n = System.DateTime.Now.ToString("yyyyMMddHHmmss");
+                        // 14-digit yyyyMMddHHmmss string, and a new GUID, so attachments written
+                        // within the same second keep their own files.
+                        var _time_n = System.DateTime.Now.ToString("yyyyMMddHHmmss") + Guid.NewGuid().ToString("N");
                         string _att_pathfile = AttachmentLocation + "\\" + _time_n;
                         ByteArrayToFile(_att_pathfile, mpa.BinaryData);
                         long filesize = (new System.IO.FileInfo(_att_pathfile).Length);
@@ -2954,9 +2953,10 @@ namespace dradaTor
         {
             try
             {
-                System.IO.FileStream _FileStream = new System.IO.FileStream(_FileName, System.IO.FileMode.Create, System.IO.FileAccess.Write);
-                _FileStream.Write(_ByteArray, 0, _ByteArray.Length);
-                _FileStream.Close();
+                using (System.IO.FileStream _FileStream = new System.IO.FileStream(_FileName, System.IO.FileMode.Create, System.IO.FileAccess.Write))
+                {
+                    _FileStream.Write(_ByteArray, 0, _ByteArray.Length);
+                }
                 return true;
             }
             catch (Exception _Exception)
