@@ -29,7 +29,7 @@ namespace dradaTor
         string destinationPath = "";
         FolderInfo currentFolder = null;
         /// <summary>
-        /// The database that documents are written to. CreateNSFFile and get_current_folder replace
+        /// The database that documents are written to. CreateNSFFile and get_year_database replace
         /// it.
         /// </summary>
         Domino.NotesDatabase _current_nsf_db = null;
@@ -146,7 +146,7 @@ namespace dradaTor
         /// Cancelling only sets the flag the worker polls. The form closes once the worker reaches
         /// its end.
         /// </summary>
-        private void button3_Click(object sender, EventArgs e)
+        private void buttonCanel_Click(object sender, EventArgs e)
         {
            
             if (buttonCanel.Text == "Cancel")
@@ -428,7 +428,7 @@ namespace dradaTor
         /// that year has one. With textBox2 empty, a database is created the first time a year is
         /// seen. With a year list typed in, only those years are written.
         /// </summary>
-        private Domino.NotesDatabase get_current_folder(string FolderPath, string _current_years, out bool _save_items)
+        private Domino.NotesDatabase get_year_database(string FolderPath, string _current_year, out bool _save_items)
         {
             _save_items = false;
             bool e = false;
@@ -440,7 +440,7 @@ namespace dradaTor
                 {
                     foreach (SplitbyYears r_year in _splitbyYears)
                     {
-                        if (r_year.year == _current_years)
+                        if (r_year.year == _current_year)
                         {
                             e = true;
                         }
@@ -448,10 +448,10 @@ namespace dradaTor
                     if (e == false)
                     {
                         SplitbyYears splitbyYears = new SplitbyYears();
-                        splitbyYears.year = _current_years;
+                        splitbyYears.year = _current_year;
                         // pst_store_file_name is changed as a side effect, so getNSFPath names the
                         // new file after the year.
-                        pst_store_file_name = _current_years;
+                        pst_store_file_name = _current_year;
                         pstpath = getNSFPath(DestinationStoreName);
                         CreateNSFFile(pstpath, DestinationStoreName);
                         splitbyYears._current_nsf_db = _current_nsf_db;
@@ -466,7 +466,7 @@ namespace dradaTor
             foreach (SplitbyYears r_year in _splitbyYears)
             {
                 _current_nsf_db = r_year._current_nsf_db;
-                if (r_year.year == _current_years)
+                if (r_year.year == _current_year)
                 {
                     _save_items = true;
                     break;
@@ -490,7 +490,7 @@ namespace dradaTor
         /// Lower-case hex, two digits per byte: { 0x0A, 0xFF } gives "0aff". Null input returns
         /// null; empty input returns an empty string.
         /// </summary>
-        internal static String InitFormatBytes1(byte[] data)
+        internal static String FormatBytesAsHex(byte[] data)
         {
             if (data == null)
             {
@@ -532,7 +532,7 @@ namespace dradaTor
         /// <summary>
         /// Decodes as UTF-16 little-endian, two bytes per character. Null returns null.
         /// </summary>
-        internal static String InitFormatBytes9(byte[] data)
+        internal static String FormatBytesAsUnicode(byte[] data)
         {
             if (data == null)
             {
@@ -543,7 +543,7 @@ namespace dradaTor
         /// <summary>
         /// Decodes as UTF-8. Null returns null, and any exception gives an empty string.
         /// </summary>
-        internal static String InitFormatBytes(byte[] data)
+        internal static String FormatBytesAsUtf8(byte[] data)
         {
             try
             {
@@ -1608,7 +1608,7 @@ namespace dradaTor
                         {
                             // DoWork runs on a pool thread, so control changes go through Invoke.
                             // The options are locked while a source is processed. The Exit button
-                            // becomes Cancel, which button3_Click reads as the running state.
+                            // becomes Cancel, which buttonCanel_Click reads as the running state.
                             if (progressBar1.InvokeRequired)
                             {
                                 progressBar1.Invoke((MethodInvoker)(() =>
@@ -2369,12 +2369,12 @@ namespace dradaTor
                                                                         // compared as decimal text with the entries typed by
                                                                         // the user.
                                                                         _year_curr = message.DeliveryTime.Year.ToString();
-                                                                        // get_current_folder may create a database for a
+                                                                        // get_year_database may create a database for a
                                                                         // year not seen before. It leaves _current_nsf_db on
                                                                         // the matching year's database. _save_items is false
                                                                         // when no listed year matches, and the message is
                                                                         // then skipped.
-                                                                        _current_nsf_db = get_current_folder(current_folder_path, _year_curr, out _save_items);
+                                                                        _current_nsf_db = get_year_database(current_folder_path, _year_curr, out _save_items);
                                                                         if (_save_items == true)
                                                                         {
                                                                             if (_current_nsf_db != null)
@@ -2690,8 +2690,8 @@ namespace dradaTor
         public static void RecursiveDelete(DirectoryInfo baseDir)
         {
             baseDir.Attributes = FileAttributes.Normal;
-            foreach (var childDir in baseDir.GetFiles())           
-                childDir.Delete();            
+            foreach (var childFile in baseDir.GetFiles())           
+                childFile.Delete();            
             foreach (var childDir in baseDir.GetDirectories())
                 RecursiveDelete(childDir);
             baseDir.Delete(recursive: true);          
@@ -2699,9 +2699,9 @@ namespace dradaTor
         /// <summary>
         /// Writes one message as an XML file with a single "email" element under "emails".
         /// Attachments are written to AttachmentLocation and referenced by a path relative to
-        /// tempsetinationPath. Nothing is written when message is null.
+        /// tempDestinationPath. Nothing is written when message is null.
         /// </summary>
-        private void CreateOLMMessageXML(string xmlpath, Aspose.Email.Mapi.MapiMessage message, string AttachmentLocation, string tempsetinationPath)
+        private void CreateOLMMessageXML(string xmlpath, Aspose.Email.Mapi.MapiMessage message, string AttachmentLocation, string tempDestinationPath)
         {
             if (message != null)
             {
@@ -2735,7 +2735,7 @@ namespace dradaTor
                         long filesize = (new System.IO.FileInfo(_att_pathfile).Length);
                         // Removing the temp root, then the backslash before "Local", leaves a
                         // relative path that starts with "Local".
-                        string _p_file_temp_mail = _att_pathfile.Replace(tempsetinationPath, "");
+                        string _p_file_temp_mail = _att_pathfile.Replace(tempDestinationPath, "");
                         _p_file_temp_mail = _p_file_temp_mail.Replace("\\Local", "Local");
                         textWriter.WriteStartElement("messageAttachment");
                         textWriter.WriteAttributeString("xml", "space", null, "preserve");

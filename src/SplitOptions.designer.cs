@@ -156,7 +156,7 @@ namespace dradaTor
             this.buttonCanel.Text = "Exit";
             this.buttonCanel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.buttonCanel.UseVisualStyleBackColor = false;
-            this.buttonCanel.Click += new System.EventHandler(this.button3_Click);
+            this.buttonCanel.Click += new System.EventHandler(this.buttonCanel_Click);
             // 
             // SaveMailboxBtn
             // 
