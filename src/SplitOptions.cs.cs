@@ -50,10 +50,10 @@ namespace dradaTor
         sourceFileList CurrentSource = null;
         NotesMailItems notesMailItems = null;
         string storename = "";
-        string pstpath = "";
+        string nsfpath = "";
         DateTime startdate = DateTime.Now;
         DateTime enddate = DateTime.Now;
-        string pst_store_file_name = "";
+        string nsf_store_file_name = "";
         PersonalStorage personalStorage;
         System.Windows.Forms.TreeView szTreeView;
         long splitsize;
@@ -173,17 +173,17 @@ namespace dradaTor
         /// failure the error is shown, the run is ended as a cancel, and the method returns null
         /// with _current_nsf_db left null.
         /// </summary>
-        private Domino.NotesDatabase CreateNSFFile(string Path, string PSTStoreName)
+        private Domino.NotesDatabase CreateNSFFile(string Path, string NSFStoreName)
         {
             // The title always comes from storename, set by the last getNSFPath call. The
-            // PSTStoreName argument is replaced in both branches.
+            // NSFStoreName argument is replaced in both branches.
             if (pMode.Checked == true)
             {
-                PSTStoreName = storename;
+                NSFStoreName = storename;
             }
             else
             {
-                PSTStoreName = storename;
+                NSFStoreName = storename;
             }
 
             Domino.NotesSession session = this.currentNotesSession;
@@ -372,7 +372,7 @@ namespace dradaTor
                 // The empty server name creates the file locally at Path. true makes it inherit
                 // its design from the template.
                 _current_nsf_db = database.CreateFromTemplate("", Path, true, 0);
-                _current_nsf_db.Title = PSTStoreName;
+                _current_nsf_db.Title = NSFStoreName;
                 // The Default ACL entry gets reader access to the new database.
                 _current_nsf_db.GrantAccess("Default", Domino.ACLLEVEL.ACLLEVEL_READER);
                 return _current_nsf_db;
@@ -449,11 +449,11 @@ namespace dradaTor
                     {
                         SplitbyYears splitbyYears = new SplitbyYears();
                         splitbyYears.year = _current_year;
-                        // pst_store_file_name is changed as a side effect, so getNSFPath names the
+                        // nsf_store_file_name is changed as a side effect, so getNSFPath names the
                         // new file after the year.
-                        pst_store_file_name = _current_year;
-                        pstpath = getNSFPath(DestinationStoreName);
-                        CreateNSFFile(pstpath, DestinationStoreName);
+                        nsf_store_file_name = _current_year;
+                        nsfpath = getNSFPath(DestinationStoreName);
+                        CreateNSFFile(nsfpath, DestinationStoreName);
                         splitbyYears._current_nsf_db = _current_nsf_db;
                         _splitbyYears.Add(splitbyYears);
                     }
@@ -616,10 +616,10 @@ namespace dradaTor
                 // The file name comes from the culture's default DateTime text with backslashes,
                 // slashes and colons removed. It keeps the digits, spaces and any AM/PM marker of
                 // both dates, joined by "-to-".
-                pst_store_file_name = startdate.ToString() + "-to-" + enddate.ToString();
-                pst_store_file_name = pst_store_file_name.Replace("\\", "");
-                pst_store_file_name = pst_store_file_name.Replace("/", "");
-                pst_store_file_name = pst_store_file_name.Replace(":", "");
+                nsf_store_file_name = startdate.ToString() + "-to-" + enddate.ToString();
+                nsf_store_file_name = nsf_store_file_name.Replace("\\", "");
+                nsf_store_file_name = nsf_store_file_name.Replace("/", "");
+                nsf_store_file_name = nsf_store_file_name.Replace(":", "");
             }
             else if (export_mode == "emailid")
             {
@@ -1359,34 +1359,34 @@ namespace dradaTor
         }
         /// <summary>
         /// Builds the target file path and sets storename, which CreateNSFFile uses as the title,
-        /// so the two calls must stay paired. In size mode each call advances pstindex, giving
-        /// "Mail (1)", "Mail (2)". Other modes append pst_store_file_name in parentheses, and
+        /// so the two calls must stay paired. In size mode each call advances nsfindex, giving
+        /// "Mail (1)", "Mail (2)". Other modes append nsf_store_file_name in parentheses, and
         /// emailid adds "_ " before them. An unknown mode uses the base name alone.
         /// </summary>
         public string getNSFPath(string SelectedFolder)
         {
             if (export_mode == "size")
             {
-                // pstindex lives on the form, so numbering carries on across sources and across
+                // nsfindex lives on the form, so numbering carries on across sources and across
                 // runs of the same form.
-                pstindex++;
-                storename = SelectedFolder + " (" + pstindex.ToString() + ")";
+                nsfindex++;
+                storename = SelectedFolder + " (" + nsfindex.ToString() + ")";
             }
             else if (export_mode == "date-range")
             {
-                storename = SelectedFolder + "(" + pst_store_file_name + ")";
+                storename = SelectedFolder + "(" + nsf_store_file_name + ")";
             }
             else if (export_mode == "years")
             {
-                storename = SelectedFolder + "(" + pst_store_file_name + ")";
+                storename = SelectedFolder + "(" + nsf_store_file_name + ")";
             }
             else if (export_mode == "category")
             {
-                storename = SelectedFolder + "(" + pst_store_file_name + ")";
+                storename = SelectedFolder + "(" + nsf_store_file_name + ")";
             }
             else if (export_mode == "emailid")
             {
-                storename = SelectedFolder  + "_ (" + pst_store_file_name + ")";
+                storename = SelectedFolder  + "_ (" + nsf_store_file_name + ")";
             }
             else
             {
@@ -1525,7 +1525,7 @@ namespace dradaTor
             return folderPath;
         }
         public bool ispubdb { get; set; }
-        int pstindex = 0;
+        int nsfindex = 0;
 
         public List<sourceFileList> sourceFileListData { get; set; }
 
@@ -1707,10 +1707,10 @@ namespace dradaTor
                             if (export_mode == "size")
                             {
                                 // One target database is opened before the folder loop. In size
-                                // mode its name carries the running pstindex, for example "Mail
+                                // mode its name carries the running nsfindex, for example "Mail
                                 // (1)".
-                                pstpath = getNSFPath(DestinationStoreName);
-                                CreateNSFFile(pstpath, DestinationStoreName);
+                                nsfpath = getNSFPath(DestinationStoreName);
+                                CreateNSFFile(nsfpath, DestinationStoreName);
                                 foreach (clsFolderList folderchecked in FolderList)
                                 {
                                     // cancel_process is polled here between folders and inside the
@@ -1810,7 +1810,7 @@ namespace dradaTor
 
                                                             if (counter > 0)
                                                             {
-                                                                int pst_attachment_count = 0;
+                                                                int messages_since_size_check = 0;
                                                                 // The loop makes counter + 1 passes, i = 0 through
                                                                 // counter. progressBar1.Maximum was set to counter +
                                                                 // 1, so progressBar1.Value = i stays in range.
@@ -1821,7 +1821,7 @@ namespace dradaTor
                                                                 // as saved once it is filed.
                                                                 for (int i = 0; i <= counter; i++)
                                                                 {
-                                                                    pst_attachment_count++;
+                                                                    messages_since_size_check++;
                                                                     // Size roll-over is checked only while pMode is
                                                                     // ticked, and only once every 31 passes. The counter
                                                                     // reaches 31 at i = 30, 61, 92 and so on, and is
@@ -1829,28 +1829,28 @@ namespace dradaTor
                                                                     // grow past splitsize by up to 30 more messages.
                                                                     if (pMode.Checked == true)
                                                                     {
-                                                                        if (splitsize != 0 && splitsize > 0 && pst_attachment_count > 30)
+                                                                        if (splitsize != 0 && splitsize > 0 && messages_since_size_check > 30)
                                                                         {
                                                                             try
                                                                             {
                                                                                 // GetFileSize returns 0 when the file cannot be
                                                                                 // read, which keeps the current database in use.
                                                                                 // Once the limit is reached, getNSFPath advances
-                                                                                // pstindex for the next name and CreateNSFFile
+                                                                                // nsfindex for the next name and CreateNSFFile
                                                                                 // replaces _current_nsf_db. The folder therefore has
                                                                                 // to be enabled again in the new database before
                                                                                 // documents are filed into it.
-                                                                                long _size = GetFileSize(pstpath);
+                                                                                long _size = GetFileSize(nsfpath);
                                                                                 if (_size >= splitsize)
                                                                                 {
                                                                                     ReleaseStore();
-                                                                                    pstpath = getNSFPath(DestinationStoreName);
-                                                                                    CreateNSFFile(pstpath, DestinationStoreName);
+                                                                                    nsfpath = getNSFPath(DestinationStoreName);
+                                                                                    CreateNSFFile(nsfpath, DestinationStoreName);
                                                                                     _current_nsf_db.EnableFolder(current_folder_path);
                                                                                 }
                                                                             }
                                                                             catch { }
-                                                                            pst_attachment_count = 0;
+                                                                            messages_since_size_check = 0;
                                                                         }
                                                                     }
                                                                     if (cancel_process == true)
@@ -1936,8 +1936,8 @@ namespace dradaTor
                                 // Folder mode writes every checked folder to a single database
                                 // without filtering. The selection comes only from the tree's
                                 // check state.
-                                pstpath = getNSFPath(DestinationStoreName);
-                                CreateNSFFile(pstpath, DestinationStoreName);
+                                nsfpath = getNSFPath(DestinationStoreName);
+                                CreateNSFFile(nsfpath, DestinationStoreName);
                                 foreach (clsFolderList folderchecked in FolderList)
                                 {
                                     if (cancel_process)
@@ -2090,10 +2090,10 @@ namespace dradaTor
                             else if (export_mode == "date-range")
                             {
                                 // All matching messages of all checked folders go into one
-                                // database, named from the pst_store_file_name that
+                                // database, named from the nsf_store_file_name that
                                 // SaveMailboxBtn_Click built from the picked dates.
-                                pstpath = getNSFPath(DestinationStoreName);
-                                CreateNSFFile(pstpath, DestinationStoreName);
+                                nsfpath = getNSFPath(DestinationStoreName);
+                                CreateNSFFile(nsfpath, DestinationStoreName);
                                 foreach (clsFolderList folderchecked in FolderList)
                                 {
                                     if (cancel_process)
@@ -2253,13 +2253,13 @@ namespace dradaTor
                             else if (export_mode == "years")
                             {
                                 // One database is created up front for each typed year, in the
-                                // order given. pst_store_file_name is set to the year, so each
+                                // order given. nsf_store_file_name is set to the year, so each
                                 // file is named after its year.
                                 foreach(SplitbyYears splitbyYears in _splitbyYears)
                                 {
-                                    pst_store_file_name = splitbyYears.year;
-                                    pstpath = getNSFPath(DestinationStoreName);
-                                    CreateNSFFile(pstpath, DestinationStoreName);
+                                    nsf_store_file_name = splitbyYears.year;
+                                    nsfpath = getNSFPath(DestinationStoreName);
+                                    CreateNSFFile(nsfpath, DestinationStoreName);
                                     splitbyYears._current_nsf_db = _current_nsf_db;
                                 }
                                 
@@ -2448,10 +2448,10 @@ namespace dradaTor
                             {
                                 // The lowered search text becomes part of the database name. The
                                 // name is built from the base name, "_ (", that text and ")".
-                                pst_store_file_name = textBox2.Text;
-                                pst_store_file_name = pst_store_file_name.ToLower();
-                                pstpath = getNSFPath(DestinationStoreName);
-                                CreateNSFFile(pstpath, DestinationStoreName);
+                                nsf_store_file_name = textBox2.Text;
+                                nsf_store_file_name = nsf_store_file_name.ToLower();
+                                nsfpath = getNSFPath(DestinationStoreName);
+                                CreateNSFFile(nsfpath, DestinationStoreName);
                                 foreach (clsFolderList folderchecked in FolderList)
                                 {
                                     if (cancel_process)
