@@ -176,15 +176,8 @@ namespace dradaTor
         private Domino.NotesDatabase CreateNSFFile(string Path, string NSFStoreName)
         {
             // The title always comes from storename, set by the last getNSFPath call. The
-            // NSFStoreName argument is replaced in both branches.
-            if (pMode.Checked == true)
-            {
-                NSFStoreName = storename;
-            }
-            else
-            {
-                NSFStoreName = storename;
-            }
+            // NSFStoreName argument is replaced.
+            NSFStoreName = storename;
 
             Domino.NotesSession session = this.currentNotesSession;
             Domino.NotesDbDirectory dbdir = null;
@@ -479,7 +472,7 @@ namespace dradaTor
             FolderBrowserDialog folderBrowserDialog1 = new FolderBrowserDialog();
             if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
             {
-                destinationPath = folderBrowserDialog1.SelectedPath.ToString();
+                destinationPath = folderBrowserDialog1.SelectedPath;
                 if (destinationPath != "")
                 {
                     this.textBox1.Text = destinationPath;
@@ -584,7 +577,7 @@ namespace dradaTor
             bool status = true;
             try
             {
-                MailAddress address = new MailAddress(email);
+                new MailAddress(email);
             }
             catch
             {
@@ -630,8 +623,7 @@ namespace dradaTor
                     MessageBox.Show("Please Enter Email id", pd.pd_title);
                     return;
                 }
-                bool email_status = false;
-                email_status = IsValid(search_email_id);
+                bool email_status = IsValid(search_email_id);
                 if (email_status == false)
                 {
                     MessageBox.Show("Please Enter Valid Email id", pd.pd_title);
@@ -715,8 +707,7 @@ namespace dradaTor
                             if (to != "")
                             {
                                 string[] sm = System.Text.RegularExpressions.Regex.Split(to, "<");
-                                int countempto = 0;
-                                countempto = sm.Length;
+                                int countempto = sm.Length;
                                 if (countempto == 1)
                                 {
                                     headerMH.To.Add(new MailboxAddress(to));
@@ -760,8 +751,7 @@ namespace dradaTor
                             if (_from != "")
                             {
                                 string[] sm = System.Text.RegularExpressions.Regex.Split(_from, "<");
-                                int countempto = 0;
-                                countempto = sm.Length;
+                                int countempto = sm.Length;
                                 if (countempto == 1)
                                 {
                                     headerMH.From.Add(new MailboxAddress(_from));
@@ -803,8 +793,7 @@ namespace dradaTor
                             if (cc != "")
                             {
                                 string[] sm = System.Text.RegularExpressions.Regex.Split(cc, "<");
-                                int countempto = 0;
-                                countempto = sm.Length;
+                                int countempto = sm.Length;
                                 if (countempto == 1)
                                 {
                                     headerMH.Cc.Add(new MailboxAddress(cc));
@@ -846,8 +835,7 @@ namespace dradaTor
                             if (bcc != "")
                             {
                                 string[] sm = System.Text.RegularExpressions.Regex.Split(bcc, "<");
-                                int countempto = 0;
-                                countempto = sm.Length;
+                                int countempto = sm.Length;
                                 if (countempto == 1)
                                 {
                                     headerMH.Bcc.Add(new MailboxAddress(bcc));
@@ -1092,7 +1080,6 @@ namespace dradaTor
                         msg.Subject = mentities[i].Subject;
                     }
                 }
-                var trdate = tempmime.MainEntity.Date;
                 msg.DeliveryTime = tempmime.MainEntity.Date;
                 msg.ClientSubmitTime = tempmime.MainEntity.Date;
             }
@@ -1186,8 +1173,7 @@ namespace dradaTor
                                     var mh1 = m.MimeEntities[mhcon];
                                     if (mh1.Data != null)
                                     {
-                                        var data1 = mh1.Data;
-                                        outputMessage.SetBodyContent(BytesToStringConverted(data1), BodyContentType.Rtf);
+                                        outputMessage.SetBodyContent(BytesToStringConverted(mh1.Data), BodyContentType.Rtf);
                                     }
                                 }
                             }
@@ -1271,8 +1257,7 @@ namespace dradaTor
                                     var mh1 = m.MimeEntities[mhcon];
                                     if (mh1.Data != null)
                                     {
-                                        var data1 = mh1.Data;
-                                        outputMessage.SetBodyContent(BytesToStringConverted(data1), BodyContentType.Rtf);
+                                        outputMessage.SetBodyContent(BytesToStringConverted(mh1.Data), BodyContentType.Rtf);
                                     }
                                 }
                             }
@@ -1392,8 +1377,7 @@ namespace dradaTor
             {
                 storename = SelectedFolder;
             }
-            string path = "";
-            path = destinationPath + "\\" + storename + ".nsf";
+            string path = destinationPath + "\\" + storename + ".nsf";
             // If the file already exists, the current time is appended, with colons, backslashes,
             // slashes and question marks removed.
             if (System.IO.File.Exists(path))
@@ -1750,7 +1734,6 @@ namespace dradaTor
                                                 var notesView = CurrentSource.notesDatabase.GetView(folderchecked.FullPath);
                                                 if (notesView != null)
                                                 {
-                                                    List<AttachmentList> _attachementList1 = new List<AttachmentList>();
                                                     notesViewEntryCollection = notesView.AllEntries;
                                                     if (notesViewEntryCollection != null)
                                                     {
@@ -1891,7 +1874,7 @@ namespace dradaTor
                                                                                 progressBar1.Value = i;
                                                                                 if (message.Subject != null)
                                                                                 {
-                                                                                    toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + message.Subject.ToString() + " )";
+                                                                                    toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + message.Subject + " )";
                                                                                     if (tempLog != null)
                                                                                     {
                                                                                         fastObjectListView1.RefreshObject(tempLog);
@@ -1901,7 +1884,7 @@ namespace dradaTor
                                                                         }
                                                                         else if (message.Subject != null)
                                                                         {
-                                                                            toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + message.Subject.ToString() + " )";
+                                                                            toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + message.Subject + " )";
                                                                             if (tempLog != null)
                                                                             {
                                                                                 fastObjectListView1.RefreshObject(tempLog);
@@ -1966,7 +1949,6 @@ namespace dradaTor
                                                 var notesView = CurrentSource.notesDatabase.GetView(folderchecked.FullPath);
                                                 if (notesView != null)
                                                 {
-                                                    List<AttachmentList> _attachementList1 = new List<AttachmentList>();
                                                     notesViewEntryCollection = notesView.AllEntries;
                                                     if (notesViewEntryCollection != null)
                                                     {
@@ -2047,7 +2029,7 @@ namespace dradaTor
                                                                                 progressBar1.Value = i;
                                                                                 if (message.Subject != null)
                                                                                 {
-                                                                                    toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + message.Subject.ToString() + " )";
+                                                                                    toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + message.Subject + " )";
                                                                                     if (tempLog != null)
                                                                                     {
                                                                                         fastObjectListView1.RefreshObject(tempLog);
@@ -2057,7 +2039,7 @@ namespace dradaTor
                                                                         }
                                                                         else if (message.Subject != null)
                                                                         {
-                                                                            toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + message.Subject.ToString() + " )";
+                                                                            toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + message.Subject + " )";
                                                                             if (tempLog != null)
                                                                             {
                                                                                 fastObjectListView1.RefreshObject(tempLog);
@@ -2122,7 +2104,6 @@ namespace dradaTor
                                                 var notesView = CurrentSource.notesDatabase.GetView(folderchecked.FullPath);
                                                 if (notesView != null)
                                                 {
-                                                    List<AttachmentList> _attachementList1 = new List<AttachmentList>();
                                                     notesViewEntryCollection = notesView.AllEntries;
                                                     if (notesViewEntryCollection != null)
                                                     {
@@ -2209,7 +2190,7 @@ namespace dradaTor
                                                                                     progressBar1.Value = i;
                                                                                     if (message.Subject != null)
                                                                                     {
-                                                                                        toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + message.Subject.ToString() + " )";
+                                                                                        toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + message.Subject + " )";
                                                                                         if (tempLog != null)
                                                                                         {
                                                                                             fastObjectListView1.RefreshObject(tempLog);
@@ -2219,7 +2200,7 @@ namespace dradaTor
                                                                             }
                                                                             else if (message.Subject != null)
                                                                             {
-                                                                                toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + message.Subject.ToString() + " )";
+                                                                                toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + message.Subject + " )";
                                                                                 if (tempLog != null)
                                                                                 {
                                                                                     fastObjectListView1.RefreshObject(tempLog);
@@ -2291,7 +2272,6 @@ namespace dradaTor
                                                 var notesView = CurrentSource.notesDatabase.GetView(folderchecked.FullPath);
                                                 if (notesView != null)
                                                 {
-                                                    List<AttachmentList> _attachementList1 = new List<AttachmentList>();
                                                     notesViewEntryCollection = notesView.AllEntries;
                                                     if (notesViewEntryCollection != null)
                                                     {
@@ -2396,7 +2376,7 @@ namespace dradaTor
                                                                                     progressBar1.Value = i;
                                                                                     if (message.Subject != null)
                                                                                     {
-                                                                                        toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + message.Subject.ToString() + " )";
+                                                                                        toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + message.Subject + " )";
                                                                                         if (tempLog != null)
                                                                                         {
                                                                                             fastObjectListView1.RefreshObject(tempLog);
@@ -2407,7 +2387,7 @@ namespace dradaTor
                                                                             else if (message.Subject != null)
                                                                             {
                                                                                 progressBar1.Value = i;
-                                                                                toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + message.Subject.ToString() + " )";
+                                                                                toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + message.Subject + " )";
                                                                                 if (tempLog != null)
                                                                                 {
                                                                                     fastObjectListView1.RefreshObject(tempLog);
@@ -2480,7 +2460,6 @@ namespace dradaTor
                                                 var notesView = CurrentSource.notesDatabase.GetView(folderchecked.FullPath);
                                                 if (notesView != null)
                                                 {
-                                                    List<AttachmentList> _attachementList1 = new List<AttachmentList>();
                                                     notesViewEntryCollection = notesView.AllEntries;
                                                     if (notesViewEntryCollection != null)
                                                     {
@@ -2585,7 +2564,7 @@ namespace dradaTor
                                                                                     progressBar1.Value = i;
                                                                                     if (message.Subject != null)
                                                                                     {
-                                                                                        toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + message.Subject.ToString() + " )";
+                                                                                        toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + message.Subject + " )";
                                                                                         if (tempLog != null)
                                                                                         {
                                                                                             fastObjectListView1.RefreshObject(tempLog);
@@ -2595,7 +2574,7 @@ namespace dradaTor
                                                                             }
                                                                             else if (message.Subject != null)
                                                                             {
-                                                                                toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + message.Subject.ToString() + " )";
+                                                                                toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + message.Subject + " )";
                                                                                 if (tempLog != null)
                                                                                 {
                                                                                     fastObjectListView1.RefreshObject(tempLog);

@@ -1,7 +1,0 @@
-namespace vmailcommon
-{
-    /// <summary>Nothing reads a member of it.</summary>
-    public class AttachmentList
-    {
-    }
-}
